@@ -4,11 +4,11 @@ public class M_ParticleDespawn : MonoBehaviour {
 	private ParticleSystem partSys;
 	
 	void Awake () {
+		partSys = particleSystem;
 	}
 	
 	/// <summary>
-	/// Hides the object when its particle system stops; partSys is never assigned here, so this
-	/// never fires as shown.
+	/// Hides the object when its particle system stops.
 	/// </summary>
 	void Update () {
 		if (partSys != null && !partSys.isPlaying) {

@@ -78,7 +78,7 @@ public class O_ObjectSpawner<S> where S : Component  {
 	}
 	
 	public void Despawn (float secs) {
-		
+		M_DespawnObj.Despawn(gList[counter], secs);
 	}
 	private void Despawn (Transform tranT) {
 		tranT.gameObject.SetActive(false);
