@@ -20,7 +20,7 @@ namespace UnityEngine {
 		/// </summary>
 		public static void Frame () {
 			Time.time += frameTime;
-			List<Component> live = scene.Where(gObj => gObj.activeSelf).SelectMany(gObj => gObj.components).ToList();
+			List<Component> live = Live().ToList();
 			foreach (Component comp in live) {
 				if (Running(comp) && !comp.started) {
 					comp.started = true;
@@ -49,8 +49,13 @@ namespace UnityEngine {
 			touching = now;
 		}
 
+		// The components of the active objects.
+		static IEnumerable<Component> Live () {
+			return scene.Where(gObj => gObj.activeSelf).SelectMany(gObj => gObj.components);
+		}
+
 		internal static List<SphereCollider> Colliders () {
-			return scene.Where(gObj => gObj.activeSelf).SelectMany(gObj => gObj.components.OfType<SphereCollider>()).ToList();
+			return Live().OfType<SphereCollider>().ToList();
 		}
 
 		static bool Running (Component comp) {
