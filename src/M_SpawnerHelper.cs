@@ -15,6 +15,8 @@ public class M_SpawnerHelper : MonoBehaviour {
 				tGobj = GameObject.CreatePrimitive(PrimitiveType.Cube);
 				// A hidden cube is used only as a carrier object for this component.
 				tGobj.renderer.enabled = false;
+				// Its collider would block raycasts and physics at the origin.
+				Destroy(tGobj.collider);
 				tGobj.name = "M_SpawnerHelper";
 				helperComp = tGobj.AddComponent<M_SpawnerHelper>();
 				DontDestroyOnLoad(tGobj);

@@ -20,11 +20,15 @@ public class S_ObjectSpawner<T,S> where T : Component where S : Component  {
 		}
 		
 		/// <summary>
-		/// Unlike the single-type pool, destroyed copies are not checked here, so a copy destroyed
-		/// after a scene change throws.
+		/// As in the single-type pool, a destroyed copy is dropped with its saved comp and replaced.
 		/// </summary>
 		public T Next () {
 			for(int i = 0; i < aList.Count; i++) {
+				if(aList[i] == null){
+					aList.RemoveAt(i);
+					sList.RemoveAt(i);
+					return AddToList();
+				}
 				if(!aList[i].gameObject.activeSelf) {
 					return aList[i];
 				}
@@ -104,6 +108,8 @@ public class S_ObjectSpawner<T,S> where T : Component where S : Component  {
 		if(howMany <= 0) howMany = 1;
 		
 		if(!spawnedObjs.ContainsKey(obj.name)) {
+			// Every pool needs the helper, so that it is cleared on the next scene load.
+			M_SpawnerHelper.GetHelperComp();
 			spawnedObjs.Add(obj.name, new ObjectSpawner(obj, howMany));
 		}
 	}

@@ -25,7 +25,7 @@ public class S_ObjectSpawner<T> where T : Component  {
 			for(int i = 0; i < aList.Count; i++) {
 				// A destroyed copy is dropped and replaced by a fresh one instead of continuing
 				// the scan.
-				if(aList[i].gameObject == null){
+				if(aList[i] == null){
 					aList.Remove(aList[i]);
 					return AddToList();
 				} else {
@@ -93,6 +93,8 @@ public class S_ObjectSpawner<T> where T : Component  {
 		
 		// A second call for a known name is ignored, even with a larger howMany.
 		if(!spawnedObjs.ContainsKey(obj.name)) {
+			// Every pool needs the helper, so that it is cleared on the next scene load.
+			M_SpawnerHelper.GetHelperComp();
 			spawnedObjs.Add(obj.name, new ObjectSpawner(obj, howMany));
 		}
 	}

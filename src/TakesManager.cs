@@ -75,15 +75,14 @@ public class TakesManager : MonoBehaviour {
 				break;
 			case 2:
 				camera0.transform.position = new Vector3(10.26f, 9.14f, 3.0f);
-				// Quaternion components are assigned directly, not as Euler angles.
-				camera0.transform.rotation = new Quaternion(0, 260.75f, 0, camera0.transform.rotation.w);
+				camera0.transform.rotation = Quaternion.Euler(new Vector3(0, 260.75f, 0));
 			
 				textToWrite = "3 months after the plague.";
 				txt = txt1;
 				break;
 			case 3:
 				camera0.transform.position = new Vector3(-7.19f, 2.83f, 2.89f);
-				camera0.transform.rotation = new Quaternion(0, 112.14f, 0, camera0.transform.rotation.w);
+				camera0.transform.rotation = Quaternion.Euler(new Vector3(0, 112.14f, 0));
 			
 				textToWrite = "- Warehouse, Los Angeles.";
 				txt = txt2;

@@ -169,7 +169,7 @@ public class TutorialManager : MissionManager {
 			if(ctdZombie == 300) {
 				// Removing the wall opens the path to the zombie.
 				Destroy(invisibleWall);
-				zumbiInstanciado = (GameObject)Instantiate(zombie, new Vector3(-14.55f,4.175953f,-6.625078f), new Quaternion(0,0,0,0) );
+				zumbiInstanciado = (GameObject)Instantiate(zombie, new Vector3(-14.55f,4.175953f,-6.625078f), Quaternion.identity );
 				wayAtual.justDoIt();
 			}
 			break;

@@ -66,12 +66,13 @@ public class EffectTests : EngineTest {
 		damage.count = 2;
 		Engine.Frame();
 		for (int i = 1; i <= 3; i++)
-			damage.ParticleDamage(new RaycastHit { point = new Vector3(i, 0, 0) });
+			damage.ParticleDamage(new RaycastHit { point = new Vector3(i, 0, 0), normal = new Vector3(0, 0, -1) });
 		
 		GameObject[] copies = GameObject.FindGameObjectsWithTag("Blood");
 		Assert.Equal(2, copies.Length);
 		Near(new Vector3(3, 0, 0), copies[0].transform.position);
 		Near(new Vector3(2, 0, 0), copies[1].transform.position);
+		Near(new Vector3(0, 0, -1), copies[0].transform.forward);
 	}
 	
 	[Fact]

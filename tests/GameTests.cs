@@ -15,6 +15,8 @@ public class GameTests : EngineTest {
 		Near(new Vector3(0, 0, 0), game.camera0.transform.position);
 		Frames(6);
 		Near(new Vector3(10.26f, 9.14f, 3.0f), game.camera0.transform.position);
+		// The shot looks along yaw 260.75, panned 0.74 degrees since.
+		Near(new Vector3(-0.9848f, 0, -0.1735f), game.camera0.transform.forward);
 		Assert.Equal("3", game.captions[1].text);
 		
 		game.intro.skip = true;

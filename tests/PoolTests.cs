@@ -37,6 +37,10 @@ public class PoolTests : EngineTest {
 		Assert.Same(copy.GetComponent<M_GenericBullet>(), S_ObjectSpawner<Transform, M_GenericBullet>.GetSavedComp(copy));
 		Assert.Null(S_ObjectSpawner<Transform, M_GenericBullet>.GetSavedComp(prefab));
 		Assert.Null(S_ObjectSpawner<Transform, M_GenericBullet>.GetSavedComp(new GameObject("Stray").transform));
+		
+		Object.Destroy(copy.gameObject);
+		Transform fresh = S_ObjectSpawner<Transform, M_GenericBullet>.SpawnObject(prefab);
+		Assert.Same(fresh.GetComponent<M_GenericBullet>(), S_ObjectSpawner<Transform, M_GenericBullet>.GetSavedComp(fresh));
 	}
 	
 	[Fact]
@@ -61,17 +65,18 @@ public class PoolTests : EngineTest {
 	}
 	
 	[Fact]
-	public void GrowingPoolMakesTheHelperWhichClearsBothPoolKindsOnALevelLoad () {
-		Object.Destroy(GameObject.Find("M_SpawnerHelper"));
+	public void EachPoolKindMakesTheHelperWhichClearsBothOnALevelLoad () {
 		Transform box = new GameObject("Box").transform;
 		Transform shell = new GameObject("Shell", typeof(M_GenericBullet)).transform;
+		// Each pool kind makes the helper with its first copy: a hidden cube without a collider.
+		Object.Destroy(GameObject.Find("M_SpawnerHelper"));
 		S_ObjectSpawner<Transform>.SpawnObject(box);
+		Assert.NotNull(GameObject.Find("M_SpawnerHelper"));
+		Object.Destroy(GameObject.Find("M_SpawnerHelper"));
 		S_ObjectSpawner<Transform, M_GenericBullet>.SpawnObject(shell);
-		Assert.Null(GameObject.Find("M_SpawnerHelper"));
-		S_ObjectSpawner<Transform>.SpawnObject(box);
 		GameObject helper = GameObject.Find("M_SpawnerHelper");
 		Assert.False(helper.renderer.enabled);
-		S_ObjectSpawner<Transform, M_GenericBullet>.SpawnObject(shell);
+		Assert.Null(helper.collider);
 		
 		Application.LoadLevel("Level");
 		Assert.Same(helper, GameObject.Find("M_SpawnerHelper"));

@@ -37,7 +37,8 @@ namespace UnityEngine {
 			for (int i = 0; i < colliders.Count; i++) {
 				for (int j = i + 1; j < colliders.Count; j++) {
 					SphereCollider a = colliders[i], b = colliders[j];
-					if ((a.isTrigger || b.isTrigger) && Vector3.Distance(a.transform.position, b.transform.position) < a.radius + b.radius) {
+					// A collider that an earlier call of this frame destroyed touches nothing more.
+					if (!a.destroyed && !b.destroyed && (a.isTrigger || b.isTrigger) && Vector3.Distance(a.transform.position, b.transform.position) < a.radius + b.radius) {
 						now.Add((a, b));
 						if (!touching.Contains((a, b))) {
 							SendAll(a.gameObject, "OnTriggerEnter", b);

@@ -25,6 +25,7 @@ namespace UnityEngine {
 
 		public Transform transform { get { return (Transform)components[0]; } }
 		public Renderer renderer { get { return GetComponent<Renderer>(); } }
+		public Collider collider { get { return GetComponent<Collider>(); } }
 		public AudioSource audio { get { return GetComponent<AudioSource>(); } }
 		public ParticleSystem particleSystem { get { return GetComponent<ParticleSystem>(); } }
 
@@ -73,7 +74,7 @@ namespace UnityEngine {
 		}
 
 		public static GameObject CreatePrimitive (PrimitiveType type) {
-			return new GameObject(type.ToString(), typeof(Renderer));
+			return new GameObject(type.ToString(), typeof(Renderer), typeof(BoxCollider));
 		}
 	}
 }

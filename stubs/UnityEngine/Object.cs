@@ -68,8 +68,19 @@ namespace UnityEngine {
 
 	public class Component : Object {
 		internal bool awake, started;
+		GameObject owner;
 
-		public GameObject gameObject { get; internal set; }
+		/// <summary>
+		/// As in Unity, a destroyed component has no gameObject to give: it throws.
+		/// </summary>
+		public GameObject gameObject {
+			get {
+				if (destroyed)
+					throw new System.InvalidOperationException("The " + GetType().Name + " has been destroyed");
+				return owner;
+			}
+			internal set { owner = value; }
+		}
 		public Transform transform { get { return gameObject.transform; } }
 		public Renderer renderer { get { return gameObject.renderer; } }
 		public AudioSource audio { get { return gameObject.audio; } }

@@ -1,4 +1,5 @@
-// Stand-in of the Unity engine, not the engine: sphere colliders, raycasts and their hits.
+// Stand-in of the Unity engine, not the engine: sphere colliders, raycasts and their hits; a box
+// collider is only carried.
 namespace UnityEngine {
 	public class Collider : Component {
 		public bool isTrigger;
@@ -6,6 +7,9 @@ namespace UnityEngine {
 
 	public class SphereCollider : Collider {
 		public float radius = 0.5f;
+	}
+
+	public class BoxCollider : Collider {
 	}
 
 	public struct RaycastHit {

@@ -6,10 +6,6 @@ namespace UnityEngine {
 		public Quaternion rotation = Quaternion.identity;
 		public Transform parent;
 
-		public Vector3 eulerAngles {
-			set { rotation = Quaternion.Euler(value); }
-		}
-
 		public Vector3 forward { get { return rotation * Vector3.forward; } }
 
 		public void Rotate (Vector3 eulerAngles) {
