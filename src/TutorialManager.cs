@@ -71,7 +71,7 @@ public class TutorialManager : MissionManager {
 		
 		
 		// Aspect ratio used as the horizontal offset that puts the arrow near the left edge.
-		float ratio = ((float)Screen.width/(float)Screen.height);
+		float ratio = (float)Screen.width/Screen.height;
 		
 		setagiratoria.SetActive(true);
 		setagiratoria.transform.position = new Vector3(-ratio+0.5f, setagiratoria.transform.position.y, setagiratoria.transform.position.z);
@@ -196,8 +196,7 @@ public class TutorialManager : MissionManager {
 	public override void nextState(){
 		state++;
 		
-		float ratio = ((float)Screen.width/(float)Screen.height);
-		float rt = 0;
+		float ratio = (float)Screen.width/Screen.height;
 		
 		switch(state)
 		{
