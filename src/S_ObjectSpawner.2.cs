@@ -96,7 +96,7 @@ public class S_ObjectSpawner<T,S> where T : Component where S : Component  {
 				return spawnedObjs[obj.name].Next();
 			} else {
 				Debug.Log("Wrong Type Called For; " + spawnedObjs[obj.name].obj.GetType() + " :converting now to; " + typeof(T));
-				return (T)spawnedObjs[obj.name].Next();
+				return spawnedObjs[obj.name].Next();
 			}
 		} else {
 			MakeList(obj,1);

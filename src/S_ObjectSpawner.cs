@@ -73,12 +73,12 @@ public class S_ObjectSpawner<T> where T : Component  {
 	
 	private static T ReturnObj (T obj) {
 		if (spawnedObjs.ContainsKey(obj.name)) {
-			// A type mismatch only logs; the cast may still throw.
+			// A type mismatch only logs.
 			if(typeof(T) == spawnedObjs[obj.name].obj.GetType()){
 				return spawnedObjs[obj.name].Next();
 			} else {
 				Debug.Log("Wrong Type Called For; " + spawnedObjs[obj.name].obj.GetType() + " :converting now to; " + typeof(T));
-				return (T)spawnedObjs[obj.name].Next();
+				return spawnedObjs[obj.name].Next();
 			}
 		} else {
 			// First spawn of a name builds a pool of one, then recurses, now finding the key.
