@@ -21,10 +21,4 @@ public class M_SoundDespawn : MonoBehaviour {
 			obj.SetActive(false);
 		}
 	}
-	
-	void OnDisable () {
-		try {
-		} catch {
-		}
-	}
 }
