@@ -54,7 +54,7 @@ public class TutorialManager : MissionManager {
 	
 	// Use this for initialization
 	void Start () {
-		// Start pose saved here but not read anywhere shown.
+		// Start pose saved here; nothing reads it yet.
 		posInicialPlayer = player.transform.position;
 		rotInicialPlayer = player.transform.rotation;
 		
